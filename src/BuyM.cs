@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class BuyM : MonoBehaviour {
+    public GameObject SwipeControlXY;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnClick()
+    {
+    }
+}

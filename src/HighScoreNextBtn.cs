@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class HighScoreNextBtn : MonoBehaviour {
+
+	public GameObject main;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+
+	void OnClick(){
+		main.SendMessage("StateMenu");
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class SelectMercedese : MonoBehaviour {
+
+    public GameObject LevelManger;
+    public GameObject main;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    void OnClick()
+    {
+        PlayerPrefs.SetInt("SelectMercedesCar", 1);
+        PlayerPrefs.SetInt("SelectBugatiCar", 0);
+        PlayerPrefs.SetInt("SelectKoningCar", 0);
+        PlayerPrefs.SetInt("SelectLamboCar", 0);
+        LevelManger.SendMessage("SelectMercedese");
+        main.SendMessage("StateGame");
+        Player.Instance.PlayCarSound();
+    }
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Selectbutton : MonoBehaviour {
+
+    public GameObject SwipeControlXY;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnClick()
+    {
+        SwipeControlXY.SendMessage ("BugatiActive");
+    }
+}
