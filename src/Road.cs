@@ -39,7 +39,7 @@ public class Road : MonoBehaviour {
                 mesh.material.mainTextureOffset -= new Vector2(0, 0);
             }
         }
-        else if (LevelManager.Instance.levelstate == LevelManager.LevelStates.MENU)
+        else if (LevelManager.Instance.levelstate == LevelManager.LevelStates.LOAD)
         {
             StartLamps();
         }
