@@ -33,6 +33,7 @@ public static class Scenes {
 		new GameObject("InputManager").AddComponent<InputManager>();
 		new GameObject("Preferences").AddComponent<Preferences>();
 		GameObject swipe = new GameObject("SwipeControlXY");
+		swipe.AddComponent<SwipeControlXY>();
 
 		SoundManager sound = new GameObject("SoundManager").AddComponent<SoundManager>();
 		sound.Menu = Sound(Child(sound.gameObject, "MenuMusic"), Clip("menu", 60), true, false);

@@ -62,7 +62,7 @@ public class Ads  {
 	
 	public void AdLink () {
 		
-	
+		HeyzapLib.showInterstitialAd();
 	}
 	
 	

@@ -147,7 +147,7 @@ public class LevelManager : MonoBehaviour {
 
 		}
 		
-		for(index=0; index<2; index++){
+		for(index=0; index<3; index++){
 			if(index == 0)
 			sacks.Add((Instantiate(add_sack,position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent<PowerUp>());
 			if(index == 1)

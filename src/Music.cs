@@ -8,13 +8,13 @@ public class Music : MonoBehaviour {
 	private AudioSource audioSource;
 
 	/// <summary>
-	/// Applies the stored value only once, at start. A stored 1 unmutes, any other value mutes.
+	/// Applies the stored value only once, at start. A stored 0 unmutes, any other value mutes.
 	/// </summary>
 	void Start () {
 		audioSource = GetComponent<AudioSource>();
 		
 		
-		if (PlayerPrefs.GetInt("music") == 1)
+		if (PlayerPrefs.GetInt("music") == 0)
 		{
 			ON();
 			MusicOff.SetActiveRecursively(false);

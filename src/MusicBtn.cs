@@ -18,15 +18,15 @@ public class MusicBtn : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows whichever toggle matches the stored value: 0 shows MusicOff, anything else MusicOn.
+	/// Shows whichever toggle matches the stored value: 0 shows MusicOn, anything else MusicOff.
 	/// </summary>
 	void OnClick()
 	{
 		if(PlayerPrefs.GetInt("music")==0)
 		{
-			MusicOff.SetActiveRecursively(true);
-		}else{
 			MusicOn.SetActiveRecursively(true);
+		}else{
+			MusicOff.SetActiveRecursively(true);
 		}
 		gameObject.SetActiveRecursively(false);
 		BackBtn2.SetActiveRecursively(true);

@@ -25,5 +25,6 @@ public class MusicOff : MonoBehaviour {
 		PlayerPrefs.SetInt("music", 0);
 		SoundManager.SendMessage("MusicOnOFF");
 		SoundManager.SendMessage("PlayMenu");	
+		music.SendMessage("ON");
 	}
 }

@@ -22,5 +22,6 @@ public class MusicOn : MonoBehaviour {
 		
 		PlayerPrefs.SetInt("music",1);
 		SoundManager.SendMessage("MusicOnOFF");	
+		music.SendMessage("OFF");
 	}
 }

@@ -86,14 +86,14 @@ public class Player : MonoBehaviour
                     }
                 }
 
-                // Only movement outward past ±limit is cancelled, so a car beyond the edge can
-                // still steer back in.
+                // Only a step that would end outward past ±limit is cancelled, so a car beyond the
+                // edge can still steer back in.
                 if (linearVector.x > 0)
-                    if (transform.position.x > limit)
+                    if (transform.position.x + linearVector.x > limit)
                         linearVector.x = 0;
 
                 if (linearVector.x < 0)
-                    if (transform.position.x < -limit)
+                    if (transform.position.x + linearVector.x < -limit)
                         linearVector.x = 0;
 
                 // Reset each frame, so this is a fixed downward step, about -0.2 at 50 fps, not a

@@ -34,7 +34,7 @@ public class Preferences : MonoBehaviour {
 	
 	/// <summary>
 	/// When any key is missing, the in-memory scores (zeros on a fresh install) are written over
-	/// all three score keys.
+	/// all three score keys, and the music key keeps the value it reads as (0 when missing).
 	/// </summary>
 	public void LoadConfigs()
 	{
@@ -50,6 +50,7 @@ public class Preferences : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt(scorekey+i.ToString(),score[i]);
 			}
+			PlayerPrefs.SetInt(musickey,PlayerPrefs.GetInt(musickey));
 		}
 	}
 	/// <summary>

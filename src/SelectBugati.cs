@@ -20,6 +20,7 @@ public class SelectBugati : MonoBehaviour {
         PlayerPrefs.SetInt("SelectKoningCar", 0);
         PlayerPrefs.SetInt("SelectMercedesCar", 0);
         PlayerPrefs.SetInt("SelectLamboCar", 0);
+        PlayerPrefs.SetInt("SelectMT5", 0);
         LevelManger.SendMessage("SelectBugati");
         main.SendMessage("StateGame");
         Player.Instance.PlayCarSound();

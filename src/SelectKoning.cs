@@ -21,6 +21,7 @@ public class SelectKoning : MonoBehaviour {
         PlayerPrefs.SetInt("SelectBugatiCar", 0);
         PlayerPrefs.SetInt("SelectMercedesCar", 0);
         PlayerPrefs.SetInt("SelectLamboCar", 0);
+        PlayerPrefs.SetInt("SelectMT5", 0);
         LevelManger.SendMessage("SelectKoning");
         main.SendMessage("StateGame");
         Player.Instance.PlayCarSound();

@@ -20,6 +20,7 @@ public class SelectMercedese : MonoBehaviour {
         PlayerPrefs.SetInt("SelectBugatiCar", 0);
         PlayerPrefs.SetInt("SelectKoningCar", 0);
         PlayerPrefs.SetInt("SelectLamboCar", 0);
+        PlayerPrefs.SetInt("SelectMT5", 0);
         LevelManger.SendMessage("SelectMercedese");
         main.SendMessage("StateGame");
         Player.Instance.PlayCarSound();

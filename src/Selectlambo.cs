@@ -20,6 +20,7 @@ public class Selectlambo : MonoBehaviour {
         PlayerPrefs.SetInt("SelectBugatiCar", 0);
         PlayerPrefs.SetInt("SelectKoningCar", 0);
         PlayerPrefs.SetInt("SelectMercedesCar", 0);
+        PlayerPrefs.SetInt("SelectMT5", 0);
         LevelManger.SendMessage("SelectLambo");
         main.SendMessage("StateGame");
        Player.Instance.PlayCarSound();
