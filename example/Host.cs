@@ -39,24 +39,35 @@ public static class Host {
 			if (words.Length > 0) Console.WriteLine("Unknown command: " + line);
 			return false;
 		}
-		switch (words[0]) {
+		try {
+			return Do(words[0], words[1]);
+		} catch (ArgumentException) {
+			Console.WriteLine("Unknown key: " + words[1]);
+		} catch (FormatException) {
+			Console.WriteLine("Not a number: " + words[1]);
+		}
+		return false;
+	}
+
+	static bool Do (string verb, string word) {
+		switch (verb) {
 		case "click":
-			Click(words[1]);
+			Click(word);
 			return true;
 		case "press":
-			Input.PressKey(Key(words[1]));
+			Input.PressKey(Key(word));
 			break;
 		case "release":
-			Input.ReleaseKey(Key(words[1]));
+			Input.ReleaseKey(Key(word));
 			break;
 		case "tilt":
-			Input.acceleration = new Vector3(0, float.Parse(words[1], CultureInfo.InvariantCulture), 0);
+			Input.acceleration = new Vector3(0, float.Parse(word, CultureInfo.InvariantCulture), 0);
 			break;
 		case "wait":
-			Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+			Engine.Run(float.Parse(word, CultureInfo.InvariantCulture));
 			return true;
 		default:
-			Console.WriteLine("Unknown command: " + line);
+			Console.WriteLine("Unknown command: " + verb);
 			return false;
 		}
 		Engine.RunFrame();
@@ -108,7 +119,7 @@ public static class Host {
 			Enemy enemy = go.GetComponent<Enemy>();
 			PowerUp pickup = go.GetComponent<PowerUp>();
 			Cactus cactus = go.GetComponent<Cactus>();
-			if ((enemy && enemy.isActive) || (pickup && pickup.isActive) || (cactus && cactus.isActive) || go.tag == "CountDown") {
+			if ((enemy && enemy.isActive) || (pickup && pickup.isActive) || (cactus && cactus.isActive)) {
 				road.Add(string.Format(CultureInfo.InvariantCulture, "{0} x {1:0.0} z {2:0.0}", go.name.Replace("(Clone)", ""), go.transform.position.x, go.transform.position.z));
 			}
 		}
