@@ -13,12 +13,7 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-
-		public override string ToString () {
-			return string.Format("({0:0.0}, {1:0.0})", x, y);
-		}
 	}
 
 	public struct Vector3 {
@@ -113,10 +108,6 @@ namespace UnityEngine
 
 		public override int GetHashCode () {
 			return HashCode.Combine(x, y, width, height);
-		}
-
-		public override string ToString () {
-			return string.Format("(x:{0:0.00}, y:{1:0.00}, width:{2:0.00}, height:{3:0.00})", x, y, width, height);
 		}
 	}
 
