@@ -10,11 +10,12 @@ public class Exit : MonoBehaviour {
 	
 	void Start () {
 		audioScource = menu.GetComponent<AudioSource>();
-		canQuit = true;
+		canQuit = false;
 	}
 	
 	/// <summary>
-	/// Quits once the menu AudioSource stops playing; canQuit makes sure Quit is called only once.
+	/// Quits once the menu AudioSource stops playing after the exit click; canQuit, set by OnClick, makes
+	/// sure Quit is called only then and only once.
 	/// </summary>
 	void Update () {
 	    if(!isClipStopPlaying() && canQuit)
@@ -39,5 +40,6 @@ public class Exit : MonoBehaviour {
 		audioScource.clip = ExitSound;
 		audioScource.Play();
 		audioScource.loop = false;
+		canQuit = true;
 	}
 }

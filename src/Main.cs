@@ -58,8 +58,8 @@ public class Main : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Static so other scripts can check pause without a reference to Main; PauseState sets it and
-	/// ResumeState clears it.
+	/// Static so other scripts can check pause without a reference to Main; PauseState sets it,
+	/// ResumeState and StateGame clear it.
 	/// </summary>
 	public static bool isPause;
 	public Main.MainStates mainstate;
@@ -195,8 +195,9 @@ public class Main : MonoBehaviour {
 	}
 	public void StateGame()
 	{
-        // Comes first so a run started after a pause is not frozen at timeScale 0.
+        // Comes first so a run started after a pause is not frozen at timeScale 0 or left paused.
         Time.timeScale = 1;
+        isPause = false;
         // Gameplay renders through mainCamera and camera3 together.
         mainCamera.enabled = true;
         camera2.enabled = false;

@@ -34,9 +34,9 @@ public class Road : MonoBehaviour {
                 timer = 0;
             }
             mesh.material.mainTextureOffset -= new Vector2(0, speedRoll * Time.deltaTime);
-            if (mesh.material.mainTextureOffset.y > 10)
+            if (mesh.material.mainTextureOffset.y < -10)
             {
-                mesh.material.mainTextureOffset -= new Vector2(0, 0);
+                mesh.material.mainTextureOffset -= new Vector2(0, -10);
             }
         }
         else if (LevelManager.Instance.levelstate == LevelManager.LevelStates.LOAD)

@@ -390,6 +390,9 @@ public class JobTests : GameTest {
 	[Fact]
 	public void ExitShowsTheBlockerPlaysTheExitSoundAndQuits () {
 		Launch();
+		MusicSource.Stop();
+		Do("wait 0.1");
+		Assert.False(Engine.quit);
 		Do("click ExitBtn");
 		Assert.True(Visible("Blocker"));
 		Assert.True(MusicSource.isPlaying && MusicSource.clip.name == "exit" && !MusicSource.loop);
