@@ -3,13 +3,13 @@ using UnityEngine;
 public class Exit : MonoBehaviour {
 	public GameObject menu;
 	public GameObject Blocker;
-	AudioSource audioScource;
+	AudioSource audioSource;
 	public AudioClip ExitSound ;
 	
 	bool canQuit = true;
 	
 	void Start () {
-		audioScource = menu.GetComponent<AudioSource>();
+		audioSource = menu.GetComponent<AudioSource>();
 		canQuit = false;
 	}
 	
@@ -18,7 +18,7 @@ public class Exit : MonoBehaviour {
 	/// sure Quit is called only then and only once.
 	/// </summary>
 	void Update () {
-	    if(!isClipStopPlaying() && canQuit)
+	    if(!isClipPlaying() && canQuit)
 		{
 			canQuit = false;
 			Application.Quit();
@@ -28,18 +28,18 @@ public class Exit : MonoBehaviour {
 	/// <summary>
 	/// Returns true while the clip is still playing.
 	/// </summary>
-	bool isClipStopPlaying(){
-		return audioScource.isPlaying;
+	bool isClipPlaying(){
+		return audioSource.isPlaying;
 	}
 	
 	public void OnClick()
 	{
 		// The blocker is shown before the exit clip starts and covers the buttons while it plays.
 		NGUITools.SetActive(Blocker,true);
-		audioScource.Stop();
-		audioScource.clip = ExitSound;
-		audioScource.Play();
-		audioScource.loop = false;
+		audioSource.Stop();
+		audioSource.clip = ExitSound;
+		audioSource.Play();
+		audioSource.loop = false;
 		canQuit = true;
 	}
 }

@@ -89,7 +89,7 @@ public class Preferences : MonoBehaviour {
 	{
 		int i = 0;
 		
-		for(bool simulation = false; !simulation && i < score.Length; i++)
+		for(bool inserted = false; !inserted && i < score.Length; i++)
 		{
 			if(score[i] < insertion)
 			{
@@ -98,7 +98,7 @@ public class Preferences : MonoBehaviour {
 					score[j] = score[j-1];
 				}
 				score[i]=insertion;
-				simulation = true;
+				inserted = true;
 			}
 		}
 		// Recorded even when the score does not make the table.
