@@ -9,7 +9,7 @@ public class Ads  {
 	
 	public static Ads ads;
 	
-	private int IsFistTimeRevmob = 0;
+	private int isFirstTimeRevmob = 0;
 	
 	private int isFirstTimeChartboost = 0;
 	
@@ -38,11 +38,11 @@ public class Ads  {
 		
 	}
 	
-	public void DisPlayRevmobAdOnStart () {
+	public void DisplayRevmobAdOnStart () {
 		
 		// One-shot flag, so only the first call on this instance shows an interstitial.
-		if(this.IsFistTimeRevmob == 0){
-			this.IsFistTimeRevmob = 1; 
+		if(this.isFirstTimeRevmob == 0){
+			this.isFirstTimeRevmob = 1; 
 			Debug.Log(":::::::::::::  Revmob ads on Start:::::::::::::: ");
 			HeyzapLib.showInterstitialAd();
 		}

@@ -43,7 +43,7 @@ public class AdsManager : MonoBehaviour {
 	}
 	
 	public void DisplayRevmobAdsOnStart () {
-		adsStatic.DisPlayRevmobAdOnStart();	
+		adsStatic.DisplayRevmobAdOnStart();	
 	}
 	
 	public void DisplayFullScreenAds () {

@@ -22,7 +22,7 @@ public class Enemy : MonoBehaviour {
 		// Wheel spin is proportional to speed with a negative factor of 8, so the wheels roll in
 		// the direction of travel. Activate recomputes it.
 		wheelAcceleration = -speedAcceleration * 8f;
-		Deativate();
+		Deactivate();
 	}
 	
 	// update
@@ -31,7 +31,7 @@ public class Enemy : MonoBehaviour {
 		{
 			if(transform.position.z < LevelManager.disablerPoint)
 			{
-				Deativate();
+				Deactivate();
 				transform.position = new Vector3(100f , 0f, 0f);
 				return;	
 			}
@@ -53,7 +53,7 @@ public class Enemy : MonoBehaviour {
 		}else if(LevelManager.Instance.levelstate == LevelManager.LevelStates.GAMEOVER)
 		{
 		
-			Deativate();
+			Deactivate();
 		
 		}
 	}
@@ -67,7 +67,7 @@ public class Enemy : MonoBehaviour {
 		isActive = true;
 	}
 	
-	public void Deativate () {
+	public void Deactivate () {
 		isActive = false;
 		
 		transform.position = new Vector3(100f , 0f, -100f);

@@ -67,12 +67,12 @@ public class LevelManager : MonoBehaviour {
 	
 	private Player mplayer;
 	
-	private List<Enemy> heremy;
+	private List<Enemy> enemies;
 	
 	private List<PowerUp> coins;
 	private List<PowerUp> sacks;
 	
-	private int heremylast;
+	private int enemieslast;
 	private int coinslast;
 	private int clockslast;
 	private int sackslast;
@@ -108,7 +108,7 @@ public class LevelManager : MonoBehaviour {
 		
 		position = new Vector3(0,0,100);
 		
-		heremy = new List<Enemy>();
+		enemies = new List<Enemy>();
 		
 		coins = new List<PowerUp>();
 		sacks = new List<PowerUp>();
@@ -126,7 +126,7 @@ public class LevelManager : MonoBehaviour {
 		
 		for (int i = 0; i < 5; i++) {
 			
-			heremy.Add((Instantiate(enemys[randomenemy],position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent<Enemy>());
+			enemies.Add((Instantiate(enemys[randomenemy],position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent<Enemy>());
 			
 			randomenemy ++;
 			
@@ -203,7 +203,7 @@ public class LevelManager : MonoBehaviour {
 		StopCoroutine("ReadyGoText");
 	}
 
-	void DestoryParticles(){
+	void DestroyParticles(){
 		GameObject[] countDown = GameObject.FindGameObjectsWithTag("CountDown");
 		foreach (GameObject go in countDown) {
 			GameObject.Destroy(go);
@@ -219,7 +219,7 @@ public class LevelManager : MonoBehaviour {
 			
 
 				StopCoroutine("ReadyGoText");
-				DestoryParticles();
+				DestroyParticles();
 				spawntimed = 3;
 				spawntimer = 3;
 
@@ -361,12 +361,12 @@ public class LevelManager : MonoBehaviour {
 
 				position = new Vector3(callArray[randomarray].enemy_position[i],0,spawndistance);
 
-				for(index=0; index<heremy.Count; index++)
+				for(index=0; index<enemies.Count; index++)
 				{
 					
-					if(!heremy[index].isActive){
+					if(!enemies[index].isActive){
 						
-						heremy[index].Activate(position,speed);
+						enemies[index].Activate(position,speed);
 						hasCreated = true;
 						break;
 						
@@ -377,9 +377,9 @@ public class LevelManager : MonoBehaviour {
 				
 				if(!hasCreated){
 					
-					heremy.Add((Instantiate(enemys[randomenemy],  position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent<Enemy>());
-					index = heremy.Count-1;
-					heremy[index].Activate(position,speed);
+					enemies.Add((Instantiate(enemys[randomenemy],  position,Quaternion.Euler(0,0,0)) as GameObject).GetComponent<Enemy>());
+					index = enemies.Count-1;
+					enemies[index].Activate(position,speed);
 				}
 
 				spawntimer = 0.8f - 0.15f*Mathf.Log(1+Player.Instance.Coins/50f, EulerNumber);
@@ -414,7 +414,7 @@ public class LevelManager : MonoBehaviour {
 	
 	public void StopAllCars(){
 		
-		foreach(Enemy e in heremy){
+		foreach(Enemy e in enemies){
 			
 			if(e.transform.position.x <= Player.Instance.transform.position.x + 2){
 				if(e.transform.position.x >= Player.Instance.transform.position.x - 2){

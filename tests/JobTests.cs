@@ -156,7 +156,7 @@ public class JobTests : GameTest {
 				Enemy enemy = go.GetComponent<Enemy>();
 				if (!enemy || !enemy.isActive) continue;
 				lanes += enemy.transform.position.x + " ";
-				enemy.Deativate();
+				enemy.Deactivate();
 			}
 			Assert.NotEqual(last, lanes);
 			last = lanes;
