@@ -81,9 +81,8 @@ public class Main : MonoBehaviour {
 	void Awake()
 	{
 		instance = this;
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on during tilt-steered
-		// play without touches.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen on during tilt-steered play without touches.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
        
 
         // Camera.main is whichever camera is tagged MainCamera, not necessarily the mainCamera
